@@ -51,12 +51,13 @@ namespace UnityEngine
 			for (int i = 0; i < n && !saiu; i++)
 			{
 				quadro++;
-				foreach (var s in Scripts()) Envia(s, "Start");
-				var iniciados = Scripts().Where(s => s.iniciado).ToList();
-				foreach (var s in iniciados) Envia(s, "FixedUpdate");
-				foreach (var o in vivos.ToList())
+				// quem nasce durante o quadro começa no próximo
+				var scripts = Scripts();
+				foreach (var s in scripts) Envia(s, "Start");
+				foreach (var s in scripts) Envia(s, "FixedUpdate");
+				foreach (var o in vivos)
 					if (o.GetComponent<Rigidbody2D>() is Rigidbody2D corpo) corpo.position += corpo.velocity * Time.deltaTime;
-				foreach (var s in iniciados) Envia(s, "Update");
+				foreach (var s in scripts) Envia(s, "Update");
 				foreach (var r in rotinas.Where(r => r.acorda <= Time.time + 0.001f).ToList()) Avanca(r);
 				teclas.Clear();
 				botoes.Clear();
