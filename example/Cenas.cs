@@ -60,7 +60,7 @@ public static class Cenas
 		chefao.max_x = 4;
 		chefao.delayTiro = 3;
 		chefao.forcaDoPulo = 6;
-		// esquerda no chefao quer dizer que anda para a direita: tiro1 e o efeito D vão para a direita
+		// tiro1 e o efeito D são os do chefao que anda para a direita
 		chefao.tiro1 = NovoTiroInimigo("tiroChefaoD", false);
 		chefao.tiro2 = NovoTiroInimigo("tiroChefaoE", true);
 		chefao.pontoDeTiro = Ponto(chefao.gameObject, 0);

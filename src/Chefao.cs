@@ -26,7 +26,7 @@ public class Chefao: MonoBehaviour{
 	public AudioClip sfx_pulo;
 	//"valvulas" de controle de acoes especificas
 	private bool podePular;
-	private bool esquerda;
+	private bool direita;
 	private bool invencivel;
 	//conexao do chefao com o codigo
 	private Animator ani;
@@ -47,25 +47,25 @@ public class Chefao: MonoBehaviour{
 			ani.SetBool("anda",false);
 		}
 		//descreve o movimento de ir e voltar do chefao
-		if (chefao.position.x <= max_x && esquerda){
+		if (chefao.position.x <= max_x && direita){
 			transform.localScale = new Vector3 (1f, 1f, 1f);
 			transform.Translate(velocidade * Time.deltaTime,0,0);
 		}
 		else{
-			esquerda = false;
+			direita = false;
 		}
 		
-		if (chefao.position.x >= min_x && !esquerda){
+		if (chefao.position.x >= min_x && !direita){
 			transform.localScale = new Vector3 (-1f, 1f, 1f);
 			transform.Translate(-velocidade * Time.deltaTime,0,0);
 		}
 		else{
-			esquerda = true;
+			direita = true;
 		}
 		
 		//caso a vida do chefao zere, ele morre e um efeito de morte eh ativado
 		if(vida <= 0){
-			if(esquerda){
+			if(direita){
 				Instantiate (chefaoDerrotadoD,pontoDeTiro.transform.position,Quaternion.identity);
 				Destroy (gameObject);
 			}
@@ -112,7 +112,7 @@ public class Chefao: MonoBehaviour{
 			yield return new WaitForSeconds (delayTiro);
 			GetComponent<AudioSource> ().PlayOneShot (sfx_tiro);
 			//de acordo com sua direcao de movimento, ele atira uma bola de fogo pronta para o seu lado - esquerdo ou direito
-			if (esquerda){
+			if (direita){
 				Instantiate (tiro1,pontoDeTiro.transform.position,Quaternion.identity);
 			}
 			else{
