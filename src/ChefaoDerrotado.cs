@@ -22,7 +22,7 @@ public class ChefaoDerrotado:MonoBehaviour{
 		yield return new WaitForSeconds(delay);
 		// Bonus is 5000 per remaining continue plus 5000 per remaining health point, e.g. cont 3
 		// and vida 4 gives 35000.
-		ScoreControle.AdicionaPontos(5000*((1*Player.cont)+(1*player.vida)));
+		ScoreControle.AdicionaPontos(5000*(Player.cont+player.vida));
 		Instantiate (explosao, transform.position,Quaternion.identity);
 		Destroy (gameObject);
 	}
