@@ -18,10 +18,6 @@ public class Tiro : MonoBehaviour
 		player = FindObjectOfType<Player>();
     }
 
-    /// <summary>
-    /// Each step reads player, so if the player is destroyed while a shot is flying this
-    /// dereference fails.
-    /// </summary>
     void FixedUpdate()
     {
 		//o tiro eh desviado na direcao que o jogador estah olhando (olha a config. no codigo do jogador)
@@ -56,7 +52,6 @@ public class Tiro : MonoBehaviour
 	//caso o tiro saia da tela, ele eh destruido para otimizacao de processos
     void OnBecameInvisible()
     {
-        // Shots leaving the camera view are removed.
         Destroy(gameObject);
     }
 
