@@ -1,4 +1,4 @@
-// Um teste por trabalho de shared/jobs.md: as cenas do exemplo, movidas pelos controles do hospedeiro.
+// Um teste por trabalho do jogo: as cenas do exemplo, movidas pelos controles do hospedeiro.
 // O estado estático (continues, score) passa de teste a teste, como de cena a cena: cada teste define o seu.
 using System.Reflection;
 using UnityEngine;
